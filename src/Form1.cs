@@ -432,7 +432,7 @@ namespace WindowsFormsApplication5
             this.Controls.Add(this.lbcil);
             this.Controls.Add(this.tbrr);
             this.Controls.Add(this.lbrr);
-            this.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.ForeColor = System.Drawing.SystemColors.ControlText;
             this.IsMdiContainer = true;
             this.Name = "Form1";
             this.Text = "Credible:-  It is more important to be Credible than to have Confidence";
