@@ -30,5 +30,70 @@ namespace WindowsFormsApplication5.Tests
                 Assert.NotEqual(form.BackColor.ToArgb(), Get<Label>(form, "lbrr").ForeColor.ToArgb());
             }
         }
+
+        /// <summary>Fills the three boxes, chooses yes or No and presses Calculate, as a user would.</summary>
+        static Form1 Calculate(Form1 form, string rr, string cil, string cih, bool yes)
+        {
+            Get<TextBox>(form, "tbrr").Text = rr;
+            Get<TextBox>(form, "tbcil").Text = cil;
+            Get<TextBox>(form, "tbcih").Text = cih;
+            Get<RadioButton>(form, yes ? "rbyes" : "rbno").Checked = true;
+            Get<Button>(form, "btcalc").PerformClick();
+            return form;
+        }
+
+        static string Results(Form1 form)
+        {
+            string[] boxes = { "tbexprr", "tbcilxx", "tbcihxx", "tbedirn", "tbneg", "tbzero", "tbpos" };
+            return string.Join(" ", System.Array.ConvertAll(boxes, b => Get<TextBox>(form, b).Text));
+        }
+
+        [Fact]
+        public void Calculate_FillsResultBoxes()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                Calculate(form, "1.5", "1.1", "2.05", true);
+                Assert.Equal("1.41 1.00 1.93 Yes 0.00 0.11 0.89", Results(form));
+                Assert.Equal("", Get<Label>(form, "lbnotlgnrm").Text.Trim());
+            }
+        }
+
+        [Fact]
+        public void Calculate_WarnsForNonLognormalIntervalAndClearsAgain()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                Calculate(form, "1.5", "1.2", "2.5", true);
+                Assert.Contains("non lognormal", Get<Label>(form, "lbnotlgnrm").Text);
+                Assert.Equal("1.36 1.00 1.98 Yes 0.01 0.21 0.78", Results(form));
+                Calculate(form, "1.5", "1.1", "2.05", true);
+                Assert.Equal("", Get<Label>(form, "lbnotlgnrm").Text.Trim());
+            }
+        }
+
+        [Fact]
+        public void Calculate_FlipsDirectionWhenExpectedValueCrossesOne()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                Calculate(form, "1.02", "0.7", "1.49", false);
+                Assert.Equal("0.99 0.78 1.22 Yes 0.09 0.74 0.17", Results(form));
+            }
+        }
+
+        [Fact]
+        public void Calculate_RelativeRiskBelowOne()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                Calculate(form, "0.75", "0.6", "0.94", false);
+                Assert.Equal("0.83 0.62 1.00 No 0.72 0.27 0.01", Results(form));
+            }
+        }
     }
 }
