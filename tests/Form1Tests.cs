@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -93,6 +94,31 @@ namespace WindowsFormsApplication5.Tests
                 form.Show();
                 Calculate(form, "0.75", "0.6", "0.94", false);
                 Assert.Equal("0.83 0.62 1.00 No 0.72 0.27 0.01", Results(form));
+            }
+        }
+
+        [Fact]
+        public void MoreInfo_OpensPopupWithItsText()
+        {
+            using (var form = new Form1())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                string title = null, text = null;
+                timer.Tick += (sender, e) =>
+                {
+                    popup open = Application.OpenForms.OfType<popup>().FirstOrDefault();
+                    if (open == null) return;
+                    timer.Stop();
+                    title = open.Text;
+                    text = Get<TextBox>(open, "tbmoreinfo").Text;
+                    Get<Button>(open, "btOK").PerformClick();
+                };
+                form.Show();
+                timer.Start();
+                Get<Button>(form, "btmoreinfo").PerformClick();
+                Assert.Equal("More Information", title);
+                Assert.Contains("Restrictions on applicability", text);
+                Assert.Contains("1) The confidence interval must come from a lognormal estimate", text);
             }
         }
     }
