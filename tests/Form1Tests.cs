@@ -33,14 +33,13 @@ namespace WindowsFormsApplication5.Tests
         }
 
         /// <summary>Fills the three boxes, chooses yes or No and presses Calculate, as a user would.</summary>
-        static Form1 Calculate(Form1 form, string rr, string cil, string cih, bool yes)
+        static void Calculate(Form1 form, string rr, string cil, string cih, bool yes)
         {
             Get<TextBox>(form, "tbrr").Text = rr;
             Get<TextBox>(form, "tbcil").Text = cil;
             Get<TextBox>(form, "tbcih").Text = cih;
             Get<RadioButton>(form, yes ? "rbyes" : "rbno").Checked = true;
             Get<Button>(form, "btcalc").PerformClick();
-            return form;
         }
 
         static string Results(Form1 form)
