@@ -26,9 +26,12 @@ namespace WindowsFormsApplication5
         private void btcalc_Click(object sender, EventArgs e)
         {
 
-            float rr = float.Parse(tbrr.Text);
-            float cil = float.Parse(tbcil.Text);
-            float cih = float.Parse(tbcih.Text);
+            float rr, cil, cih;
+            if (!float.TryParse(tbrr.Text, out rr) || !float.TryParse(tbcil.Text, out cil) || !float.TryParse(tbcih.Text, out cih))
+            {
+                MessageBox.Show("Please enter r r and both bounds of the 95% confidence interval as numbers.");
+                return;
+            }
             int ipn = 1;
 
             int indnonlnrm;

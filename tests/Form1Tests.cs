@@ -97,6 +97,29 @@ namespace WindowsFormsApplication5.Tests
         }
 
         [Fact]
+        public void Calculate_AsksForNumbersWhenABoxIsEmpty()
+        {
+            using (var form = new Form1())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                bool asked = false;
+                timer.Tick += (sender, e) =>
+                {
+                    Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
+                    if (message == null) return;
+                    timer.Stop();
+                    asked = true;
+                    message.Close();
+                };
+                form.Show();
+                timer.Start();
+                Calculate(form, "", "1.1", "2.05", true);
+                Assert.True(asked);
+                Assert.Equal("", Results(form).Trim());
+            }
+        }
+
+        [Fact]
         public void MoreInfo_OpensPopupWithItsText()
         {
             using (var form = new Form1())
